@@ -10,6 +10,7 @@ namespace CyveDex.Logic.Filters
 {
 	[LicenseProvider(typeof(LowPass.LicenseProvider))]
 	[DefaultProperty("Value")]
+	[Serializable]
 	public class LowPass : Channel, ISerializable
 	{
 		// source stuff
@@ -229,7 +230,7 @@ namespace CyveDex.Logic.Filters
 			
 			// Cleared only at the end, so the tick that follows a Connect or a NaN input seeds the
 			// filter and the ticks after it blend.
-			failed = false;
+			failed = double.IsNaN(old_value);
 		}
 
 		protected virtual void SetValue(double newVal)
