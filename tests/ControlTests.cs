@@ -10,19 +10,6 @@ namespace CyveDex.Tests
 {
 	public class ControlTests
 	{
-		/// <summary>
-		/// Lets the UI thread run its timers and painting for the given time.
-		/// </summary>
-		public static void Pump(int milliseconds)
-		{
-			DateTime end = DateTime.UtcNow.AddMilliseconds(milliseconds);
-			while (DateTime.UtcNow < end)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(10);
-			}
-		}
-
 		private static Form Show(Control control)
 		{
 			Form form = new Form();
@@ -61,14 +48,14 @@ namespace CyveDex.Tests
 			try
 			{
 				source.Value = new CyveDex.Values.Double(40);
-				Pump(300);
+				Ui.Pump(300);
 				Assert.Equal(40, destination.Value.ToDouble());
 
 				slider.Needle.Style = SliderNeedleStyles.Manual;
 				slider.Drag(50, slider.Height / 2);
 				Assert.InRange(destination.Value.ToDouble(), 24, 26);
 				source.Value = new CyveDex.Values.Double(90);
-				Pump(300);
+				Ui.Pump(300);
 				Assert.InRange(destination.Value.ToDouble(), 24, 26);
 				slider.Drag(slider.Height / 2, slider.Height + 50);
 				Assert.Equal(-50, destination.Value.ToDouble());
@@ -122,7 +109,7 @@ namespace CyveDex.Tests
 			Form form = Show(trend);
 			try
 			{
-				Pump(1000);
+				Ui.Pump(1000);
 				Bitmap bitmap = new Bitmap(trend.Width, trend.Height);
 				trend.DrawToBitmap(bitmap, new Rectangle(0, 0, trend.Width, trend.Height));
 				// The plot's frame is drawn in BorderColor: find its top, bottom and right edge.

@@ -95,7 +95,7 @@ namespace CyveDex.Tests
 			try
 			{
 				new LowPass();
-				Assert.True(false, "a LowPass was made without a licence");
+				Assert.Fail("a LowPass was made without a licence");
 			}
 			catch (LicenseException e)
 			{

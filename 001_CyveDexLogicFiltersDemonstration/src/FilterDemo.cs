@@ -824,7 +824,7 @@ namespace CyveDex.Logic.Filters.Demonstration
 					LowPassFilter.T = 0.5;
 					break;
 				case 4:
-					this.lblLowPassFilterTime.Text = "750s milliseconds";
+					this.lblLowPassFilterTime.Text = "750 milliseconds";
 					LowPassFilter.T = 0.75;
 					break;
 				case 5:
@@ -885,7 +885,7 @@ namespace CyveDex.Logic.Filters.Demonstration
 					HighPassFilter.T = 0.5;
 					break;
 				case 4:
-					this.lblHighPassFilterTime.Text = "750s milliseconds";
+					this.lblHighPassFilterTime.Text = "750 milliseconds";
 					HighPassFilter.T = 0.75;
 					break;
 				case 5:
