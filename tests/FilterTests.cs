@@ -50,10 +50,11 @@ namespace CyveDex.Tests
 				Assert.Equal(values[1] * Ratio + 20 * (1 - Ratio), values[2], 9);
 				Assert.Equal(filter.Value.ToDouble(), output.Value.ToDouble());
 
+				// Once disconnected the filter publishes NotConnected, and its ticks stop.
 				filter.Disconnect();
-				double last = filter.Value.ToDouble();
-				values = new TickScript(filter, input, new double[] {50, 60}).Run();
-				Assert.Equal(new double[] {last, last, last}, values);
+				double last = output.Value.ToDouble();
+				new TickScript(filter, input, new double[] {50, 60}).Run();
+				Assert.Same(CyveDex.Values.Values.NotConnected, filter.Value);
 				Assert.Equal(last, output.Value.ToDouble());
 			}
 		}
@@ -111,11 +112,11 @@ namespace CyveDex.Tests
 				LowPass filter = new LowPass();
 				Channel input = Connect(filter, null, 42);
 				new TickScript(filter, input, new double[0]).Run();
-				filter.Disconnect();
 
 				BinaryFormatter formatter = new BinaryFormatter();
 				MemoryStream stream = new MemoryStream();
 				formatter.Serialize(stream, filter);
+				filter.Disconnect();
 				stream.Position = 0;
 				LowPass copy = (LowPass)formatter.Deserialize(stream);
 				Assert.Equal(42, copy.Value.ToDouble());

@@ -733,9 +733,10 @@ namespace CyveDex.Logic.Filters.Demonstration
 			this.cmdClose.Left = this.tabControl.Left + this.tabControl.Width - this.cmdClose.Width;
 			this.cmdClose.Top  = this.tabControl.Top + this.tabControl.Height + 10;
 
-			// The info group is only stretched when the tab control reaches past its left edge.
-			// Otherwise the width at 704 could go negative.
-			if(this.tabControl.Width > this.groupLowPassFilterInfo.Left)
+			// The info group is only stretched when the tab control reaches far enough past its left
+			// edge for the group and its browser, each 15 narrower, to keep a width. Otherwise the
+			// widths below could go negative.
+			if(this.tabControl.Width > this.groupLowPassFilterInfo.Left + 30)
 			{
 				this.groupLowPassFilterInfo.Top = 8;
 				this.groupLowPassFilterInfo.Left = 368;

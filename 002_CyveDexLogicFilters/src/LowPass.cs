@@ -188,7 +188,7 @@ namespace CyveDex.Logic.Filters
 				if (connected)
 				{
 					if (sourceChannel != null) sourceChannel.ValueChanged -= new ValueChangedEventHandler(This_OnValueChanged);
-					Value = Values.Values.NotConnected;
+					base.Value = Values.Values.NotConnected;
 					sourceChannel = null;
 					destinationChannel=null;
 					connected = false;
