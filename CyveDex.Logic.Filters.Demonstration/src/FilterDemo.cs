@@ -67,7 +67,7 @@ namespace CyveDex.Logic.Filters.Demonstration
 			LowPass LowPassFilter;
 			HighPass HighPassFilter;
 			Servers.Simulate.TriangleWave TriangleChannel = new Servers.Simulate.TriangleWave();
-			// Channels are registered by name. The expression at 82 and the Source properties
+			// Channels are registered by name. The "NoisyWave" expression and the Source properties
 			// below look them up by these keys, so renaming one means changing every string that
 			// refers to it.
 			this.configuration.Children.Add("TriangleWave", TriangleChannel);
@@ -84,13 +84,13 @@ namespace CyveDex.Logic.Filters.Demonstration
 
 			CyveDex.Logic.Expressions.Expression TriangleAndNoiseChannel = new CyveDex.Logic.Expressions.Expression();
 			this.configuration.Children.Add("NoisyWave", TriangleAndNoiseChannel);
-			// The operand names must match the keys added at 70 and 76.
+			// The operand names must match the keys "TriangleWave" and "Noise" added above.
 			TriangleAndNoiseChannel.Text= "TriangleWave + Noise";
 
 			// set up low pass filter
 			NumericVariable LowPassInputChannel = new NumericVariable();
-			// This variable is the filter's input, fed by the slider, despite its key name. Line
-			// 96 refers to it by this exact key.
+			// This variable is the filter's input, fed by the slider, despite its key name. The
+			// filter's Source below refers to it by this exact key.
 			this.configuration.Children.Add("LowPassOutput", LowPassInputChannel);
 			LowPassInputChannel.Maximum = 100;
 			LowPassInputChannel.Minimum = 0;
@@ -100,7 +100,7 @@ namespace CyveDex.Logic.Filters.Demonstration
 
 			LowPassFilter = new LowPass();
 			this.configuration.Children.Add("LowPassFilter", LowPassFilter);
-			// This value is only a placeholder. The trackbar sync at 128 overwrites it before the
+			// This value is only a placeholder. The trackbar sync below overwrites it before the
 			// form is shown.
 			LowPassFilter.T = 100.0;
 			// Source is a channel name resolved against the configuration, not an object
@@ -803,7 +803,7 @@ namespace CyveDex.Logic.Filters.Demonstration
 		private void barLowPassFilterTime_Scroll(object sender, System.EventArgs e)
 		{
 			// The filter is fetched by its key "LowPassFilter", so the key must match the one used
-			// at 94.
+			// in the constructor.
 			LowPass LowPassFilter = (LowPass)this.configuration.Children.GetObject("LowPassFilter");
 
 			switch(barLowPassFilterTime.Value)
@@ -864,7 +864,7 @@ namespace CyveDex.Logic.Filters.Demonstration
 		private void barHighPassFilterTime_Scroll(object sender, System.EventArgs e)
 		{
 			// The filter is fetched by its key "HighPassFilter", so the key must match the one
-			// used at 112.
+			// used in the constructor.
 			HighPass HighPassFilter = (HighPass)this.configuration.Children.GetObject("HighPassFilter");
 
 			switch(barHighPassFilterTime.Value)
@@ -966,7 +966,7 @@ namespace CyveDex.Logic.Filters.Demonstration
 			{
 				this.groupLowPassFilterInfo.Visible		 = true;
 				this.groupDisplayLowPassFilterProperties.Visible = false;
-				// The Tag is reset to "" rather than null, because line 944 calls ToString on it.
+				// The Tag is reset to "" rather than null, because UpdateInformationButtonLabels calls ToString on it.
 				this.groupDisplayLowPassFilterProperties.Tag = "";
 				this.cmdShowLowPassFilterProperties.Text = "Properties >>";
 				this.cmdShowLowPassInfo.Text = "Information <<";
